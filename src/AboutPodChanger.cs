@@ -7,7 +7,7 @@ namespace PhotoOfTheDay
 
     public class AboutPodChanger : Form
     {
-        private IContainer components;
+        private IContainer components = null;
         private Label TitleLabel;
         private Label VersionLabel;
         private Label DescriptionLabel;
@@ -30,7 +30,6 @@ namespace PhotoOfTheDay
 
         private void InitializeComponent()
         {
-            this.components = new Container();
             this.TitleLabel = new Label();
             this.VersionLabel = new Label();
             this.DescriptionLabel = new Label();

@@ -9,7 +9,7 @@ namespace PhotoOfTheDay
 
     public class Archiver : Form
     {
-        private IContainer components;
+        private IContainer components = null;
         private Label CountLabel;
         private NumericUpDown PhotoCount;
         private Button StartButton;
@@ -103,7 +103,6 @@ namespace PhotoOfTheDay
 
         private void InitializeComponent()
         {
-            this.components = new Container();
             this.CountLabel = new Label();
             this.PhotoCount = new NumericUpDown();
             this.StartButton = new Button();

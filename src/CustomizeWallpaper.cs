@@ -8,7 +8,7 @@ namespace PhotoOfTheDay
 
     public class CustomizeWallpaper : Form
     {
-        private IContainer components;
+        private IContainer components = null;
         private Label StyleLabel;
         private ComboBox StyleBox;
         private Button OkButton;
@@ -39,7 +39,6 @@ namespace PhotoOfTheDay
 
         private void InitializeComponent()
         {
-            this.components = new Container();
             this.StyleLabel = new Label();
             this.StyleBox = new ComboBox();
             this.OkButton = new Button();
