@@ -48,17 +48,20 @@ namespace PhotoOfTheDay
             string link = "http://photography.nationalgeographic.com/photography/photo-of-the-day/";
             string result = null;
 
-            // keep the photo that the main window shows and would set as wallpaper
-            Bitmap image = Global.CurrentImage;
-            bool found = Global.PhotoFound;
-            bool copyrighted = Global.IsCopyrighted;
-
             while (done < count && !stop && link != "")
             {
-                Photo photo = Photo.Navigate(link, true);
-                Global.CurrentImage = image;
-                Global.PhotoFound = found;
-                Global.IsCopyrighted = copyrighted;
+                Photo photo;
+                lock (Global.PhotoLock)
+                {
+                    // keep the photo that the main window shows and would set as wallpaper
+                    Bitmap image = Global.CurrentImage;
+                    bool found = Global.PhotoFound;
+                    bool copyrighted = Global.IsCopyrighted;
+                    photo = Photo.Navigate(link, true);
+                    Global.CurrentImage = image;
+                    Global.PhotoFound = found;
+                    Global.IsCopyrighted = copyrighted;
+                }
                 if (photo.PhotoName == "")
                 {
                     result = "The page can't be loaded: " + link;

@@ -24,6 +24,8 @@ namespace PhotoOfTheDay
         public static Config CurrentConfig;
         public static Photo CurrentPhoto;
         public static Bitmap CurrentImage;
+        // held by each thread that loads a photo into the state above and uses it
+        public static readonly object PhotoLock = new object();
 
         // file names, prefixed with the application folder by MainForm.LoadConfig
         public static string ConfigPath = "config.xml";

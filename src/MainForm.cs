@@ -80,6 +80,7 @@ namespace PhotoOfTheDay
             this.LoadConfig();
 
             Global.Worker = new Thread(new ThreadStart(this.CheckerThread));
+            Global.Worker.IsBackground = true; // the endless check ends with the program
             Global.Worker.Start();
  
             if (Global.IsAuto)
@@ -130,9 +131,8 @@ namespace PhotoOfTheDay
             if (Global.CurrentPhoto.PhotoName != "" && File.Exists(Global.WallpaperPath))
             {
                 Global.PhotoFound = true;
-                FileStream fs = File.OpenRead(Global.WallpaperPath);
-                Global.CurrentImage = (Bitmap)Bitmap.FromStream(fs);
-                fs.Close();
+                MemoryStream ms = new MemoryStream(File.ReadAllBytes(Global.WallpaperPath)); // the bitmap reads its stream as long as it lives
+                Global.CurrentImage = (Bitmap)Bitmap.FromStream(ms);
             }
 
             // check for wallpaper owner and prompt user to enable pod as a current wallpaper
@@ -166,30 +166,33 @@ namespace PhotoOfTheDay
             UpdateInvoker inv = new UpdateInvoker(this.UpdateUI);
 
 
-            // load the photo of the day
-            Photo photo = Photo.Navigate(url, archive.GetValueOrDefault() && archive.HasValue);
+            lock (Global.PhotoLock) // the check and archiving threads load photos into Global too
+            {
+                // load the photo of the day
+                Photo photo = Photo.Navigate(url, archive.GetValueOrDefault() && archive.HasValue);
 
-            if (photo.PhotoName != "")
-            {
-                Global.CurrentPhoto = photo;
-                is_in_progress = false;
-                if (setwall.GetValueOrDefault() && setwall.HasValue)
+                if (photo.PhotoName != "")
                 {
-                    Global.CurrentConfig.CurrentPhoto = Global.CurrentPhoto;
-                    Wallpaper.Set(Global.CurrentImage, Global.CurrentConfig.Style);
-                    Global.CurrentConfig.Save(Global.ConfigPath);
+                    Global.CurrentPhoto = photo;
+                    is_in_progress = false;
+                    if (setwall.GetValueOrDefault() && setwall.HasValue)
+                    {
+                        Global.CurrentConfig.CurrentPhoto = Global.CurrentPhoto;
+                        Wallpaper.Set(Global.CurrentImage, Global.CurrentConfig.Style);
+                        Global.CurrentConfig.Save(Global.ConfigPath);
+                    }
+                    this.Invoke(inv);
                 }
-                this.Invoke(inv);
-            }
-            else
-            {
-                is_in_progress = false;
-                this.Invoke(new Action(() =>
+                else
                 {
-                    this.PhotoOfTheDay.SizeMode = PictureBoxSizeMode.Zoom;
-                    this.PhotoOfTheDay.Image = temp_image;
-                    MessageBox.Show("Request time out. Looks like there is a problem with the internet connection", "Connection Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }));
+                    is_in_progress = false;
+                    this.Invoke(new Action(() =>
+                    {
+                        this.PhotoOfTheDay.SizeMode = PictureBoxSizeMode.Zoom;
+                        this.PhotoOfTheDay.Image = temp_image;
+                        MessageBox.Show("Request time out. Looks like there is a problem with the internet connection", "Connection Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }));
+                }
             }
         }
 
@@ -199,6 +202,8 @@ namespace PhotoOfTheDay
         {
             this.PhotoOfTheDay.BackgroundImageLayout = ImageLayout.Zoom; // Image will be displayed at the normal resolution and will be resized if is to large for the window
             temp_image = this.PhotoOfTheDay.Image;
+            if (this.PhotoOfTheDay.BackgroundImage != null)
+                this.PhotoOfTheDay.BackgroundImage.Dispose(); // the copy made by the last call, replaced below
             if (temp_image != null)
             {
                 Bitmap temp = new Bitmap(temp_image.Width, temp_image.Height);
@@ -208,8 +213,8 @@ namespace PhotoOfTheDay
                     g.DrawImage(temp_image, new Point(0, 0));
 
                     g.CompositingMode = CompositingMode.SourceOver;
-                    SolidBrush b = new SolidBrush(Color.FromArgb(100, Color.White));
-                    g.FillRectangle(b, 0, 0, temp_image.Width, temp_image.Height);
+                    using (SolidBrush b = new SolidBrush(Color.FromArgb(100, Color.White)))
+                        g.FillRectangle(b, 0, 0, temp_image.Width, temp_image.Height);
                 }
                 this.PhotoOfTheDay.BackgroundImage = temp;
             }
@@ -304,6 +309,8 @@ namespace PhotoOfTheDay
                     Font f = new Font("Arial", 11);
                     cpygraph.DrawString("Copyright protected Image:\nCan not be downloaded or used as wallpaper", f, Brushes.Red, new Point(5, temp.Height - 43));
                     cpygraph.Dispose();
+                    b.Dispose();
+                    f.Dispose();
                     this.PhotoOfTheDay.SizeMode = PictureBoxSizeMode.Zoom;
                     this.PhotoOfTheDay.Image = temp;
                     SetWallpaper.Enabled = false;
@@ -358,7 +365,7 @@ namespace PhotoOfTheDay
         {
 
             string datefolder = Global.CurrentPhoto.photoDate.ToMonthName() + " " + Global.CurrentPhoto.photoDate.Day + ", " + Global.CurrentPhoto.photoDate.Year;
-            string imagefolder = Global.CurrentPhoto.PhotoName;
+            string imagefolder = string.Join("_", Global.CurrentPhoto.PhotoName.Split(Path.GetInvalidFileNameChars())); // the title may hold characters that a file name can't
             // Get Pictures path
             string path = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
             path = Path.Combine(path, "Photo of the Day");
@@ -462,14 +469,24 @@ namespace PhotoOfTheDay
 
             while (true)
             {
-                // load the photo of the day
-                Photo photo = Photo.Navigate("http://photography.nationalgeographic.com/photography/photo-of-the-day/", Global.CurrentConfig.ArchieveOn);
-                Global.CurrentConfig.LastChecked = DateTime.Now;
-                if (!Global.CurrentConfig.LockOn && photo.photoDate != Global.CurrentConfig.CurrentPhoto.photoDate)
+                lock (Global.PhotoLock)
                 {
-                    Global.CurrentConfig.CurrentPhoto = photo;
-                    Wallpaper.Set(Global.CurrentImage, Global.CurrentConfig.Style);
-                    Global.CurrentConfig.Save(Global.ConfigPath);
+                    // keep the photo that the window shows and would set as wallpaper
+                    Bitmap image = Global.CurrentImage;
+                    bool found = Global.PhotoFound;
+                    bool copyrighted = Global.IsCopyrighted;
+                    // load the photo of the day
+                    Photo photo = Photo.Navigate("http://photography.nationalgeographic.com/photography/photo-of-the-day/", Global.CurrentConfig.ArchieveOn);
+                    Global.CurrentConfig.LastChecked = DateTime.Now;
+                    if (photo.PhotoName != "" && !Global.CurrentConfig.LockOn && photo.photoDate != Global.CurrentConfig.CurrentPhoto.photoDate)
+                    {
+                        Global.CurrentConfig.CurrentPhoto = photo;
+                        Wallpaper.Set(Global.CurrentImage, Global.CurrentConfig.Style);
+                        Global.CurrentConfig.Save(Global.ConfigPath);
+                    }
+                    Global.CurrentImage = image;
+                    Global.PhotoFound = found;
+                    Global.IsCopyrighted = copyrighted;
                 }
                 Thread.Sleep(900000); // Sleep for 900 seconds
             }
@@ -481,9 +498,8 @@ namespace PhotoOfTheDay
             if (File.Exists(Global.WallpaperPath))
             {
                 Global.PhotoFound = true;
-                FileStream fs = File.OpenRead(Global.WallpaperPath);
-                Global.CurrentImage = (Bitmap)Bitmap.FromStream(fs);
-                fs.Close();
+                MemoryStream ms = new MemoryStream(File.ReadAllBytes(Global.WallpaperPath)); // the bitmap reads its stream as long as it lives
+                Global.CurrentImage = (Bitmap)Bitmap.FromStream(ms);
             }
             else
             {
@@ -615,9 +631,8 @@ namespace PhotoOfTheDay
 
         private void userGuideToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!File.Exists(Global.UserGuidePath))
-                Global.DownloadFile(Global.UserGuideURL, Global.UserGuidePath);
-            Process.Start(Global.UserGuidePath);
+            if (File.Exists(Global.UserGuidePath) || Global.DownloadFile(Global.UserGuideURL, Global.UserGuidePath))
+                Process.Start(Global.UserGuidePath);
         }
 
         private void ObvevikLink_Click(object sender, EventArgs e)

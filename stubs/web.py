@@ -21,7 +21,7 @@ PHOTOS = [
     ("April 9, 2012", "Mountain Lake", "mountain-lake", True),
     ("April 8, 2012", "Desert Fox", "desert-fox", False),
     ("April 7, 2012", "Coral Garden", "coral-garden", True),
-    ("April 6, 2012", "Lighthouse at Dawn", "lighthouse-dawn", True),
+    ("April 6, 2012", "Lighthouse at Dawn/Dusk", "lighthouse-dawn", True),
 ]
 SLUGS = [photo[2] for photo in PHOTOS]
 

@@ -47,7 +47,7 @@ namespace PhotoOfTheDay.Tests
         public void RunPastTheOldestPhotoStopsThere()
         {
             Assert.Equal("Finished: 5 photos done", Run(10));
-            Assert.True(StandIn.Archived("April 6, 2012 - Lighthouse at Dawn"));
+            Assert.True(StandIn.Archived("April 6, 2012 - Lighthouse at Dawn_Dusk"));
             Assert.False(StandIn.Archived("April 8, 2012 - Desert Fox"));
         }
     }

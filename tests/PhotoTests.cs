@@ -2,7 +2,6 @@ namespace PhotoOfTheDay.Tests
 {
     using PhotoOfTheDay.Types;
     using System;
-    using System.Net;
     using Xunit;
 
     [Collection("program")]
@@ -46,27 +45,24 @@ namespace PhotoOfTheDay.Tests
         [Fact]
         public void UnreachablePageGivesNoPhoto()
         {
-            IWebProxy proxy = WebRequest.DefaultWebProxy;
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + StandIn.FreePort());
-            try
-            {
-                Assert.Equal("", Photo.Navigate(StandIn.Today, true).PhotoName);
-            }
-            finally
-            {
-                WebRequest.DefaultWebProxy = proxy;
-            }
+            StandIn.Offline(() => Assert.Equal("", Photo.Navigate(StandIn.Today, true).PhotoName));
         }
 
         [Fact]
         public void AddToArchiveWritesTheCurrentPhoto()
         {
-            Global.CurrentPhoto = Photo.Navigate(StandIn.Today + "coral-garden/", false);
-            Assert.False(StandIn.Archived("April 7, 2012 - Coral Garden"));
-
             using (MainForm form = new MainForm())
+            {
+                Global.CurrentPhoto = Photo.Navigate(StandIn.Today + "coral-garden/", false);
+                Assert.False(StandIn.Archived("April 7, 2012 - Coral Garden"));
                 StandIn.Click(form, "AddToArchive_Click");
-            Assert.True(StandIn.Archived("April 7, 2012 - Coral Garden"));
+                Assert.True(StandIn.Archived("April 7, 2012 - Coral Garden"));
+
+                // a title with a character that file names can't hold
+                Global.CurrentPhoto = Photo.Navigate(StandIn.Today + "lighthouse-dawn/", false);
+                StandIn.Click(form, "AddToArchive_Click");
+                Assert.True(StandIn.Archived("April 6, 2012 - Lighthouse at Dawn_Dusk"));
+            }
         }
     }
 }

@@ -66,6 +66,21 @@ namespace PhotoOfTheDay.Tests
             }
         }
 
+        // runs the action with the program's web requests going to a closed port
+        public static void Offline(Action action)
+        {
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + FreePort());
+            try
+            {
+                action();
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+        }
+
         public static void ClearArchive()
         {
             if (Directory.Exists(Archive))

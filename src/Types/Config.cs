@@ -25,8 +25,9 @@ namespace PhotoOfTheDay.Types
 
         public void Save(string path)
         {
-            using (FileStream fs = File.Create(path))
-                serializer.Serialize(fs, this);
+            lock (serializer) // the window and the background check both save the settings
+                using (FileStream fs = File.Create(path))
+                    serializer.Serialize(fs, this);
         }
     }
 }

@@ -29,10 +29,15 @@ namespace PhotoOfTheDay.Types
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         private static extern bool SystemParametersInfo(int uiAction, int uiParam, StringBuilder pvParam, int fWinIni);
 
+        private static readonly object writing = new object();
+
         public static void Set(Image image, WallpaperStyle style)
         {
-            image.Save(Global.WallpaperPath, ImageFormat.Bmp);
-            Show(Global.WallpaperPath, style);
+            lock (writing) // the window and the background check both set the wallpaper
+            {
+                image.Save(Global.WallpaperPath, ImageFormat.Bmp);
+                Show(Global.WallpaperPath, style);
+            }
         }
 
         // the file the desktop shows now
