@@ -365,7 +365,7 @@ namespace PhotoOfTheDay
         {
 
             string datefolder = Global.CurrentPhoto.photoDate.ToMonthName() + " " + Global.CurrentPhoto.photoDate.Day + ", " + Global.CurrentPhoto.photoDate.Year;
-            string imagefolder = string.Join("_", Global.CurrentPhoto.PhotoName.Split(Path.GetInvalidFileNameChars())); // the title may hold characters that a file name can't
+            string imagefolder = Global.CurrentPhoto.PhotoName.ToFileName(); // the title may hold characters that a file name can't
             // Get Pictures path
             string path = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
             path = Path.Combine(path, "Photo of the Day");

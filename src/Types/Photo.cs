@@ -54,7 +54,7 @@ namespace PhotoOfTheDay.Types
             {
                 string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "Photo of the Day");
                 Directory.CreateDirectory(path);
-                path = Path.Combine(path, photo.photoDate.ToMonthName() + " " + photo.photoDate.Day + ", " + photo.photoDate.Year + " - " + string.Join("_", photo.PhotoName.Split(Path.GetInvalidFileNameChars())) + ".bmp");
+                path = Path.Combine(path, photo.photoDate.ToMonthName() + " " + photo.photoDate.Day + ", " + photo.photoDate.Year + " - " + photo.PhotoName.ToFileName() + ".bmp");
                 if (!File.Exists(path))
                     Global.CurrentImage.Save(path, ImageFormat.Bmp);
             }
