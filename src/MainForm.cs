@@ -169,13 +169,13 @@ namespace PhotoOfTheDay
             lock (Global.PhotoLock) // the check and archiving threads load photos into Global too
             {
                 // load the photo of the day
-                Photo photo = Photo.Navigate(url, archive.GetValueOrDefault() && archive.HasValue);
+                Photo photo = Photo.Navigate(url, archive == true);
 
                 if (photo.PhotoName != "")
                 {
                     Global.CurrentPhoto = photo;
                     is_in_progress = false;
-                    if (setwall.GetValueOrDefault() && setwall.HasValue)
+                    if (setwall == true)
                     {
                         Global.CurrentConfig.CurrentPhoto = Global.CurrentPhoto;
                         Wallpaper.Set(Global.CurrentImage, Global.CurrentConfig.Style);
