@@ -51,7 +51,7 @@ namespace PhotoOfTheDay
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripSeparator toolStripSeparator3;
-        private ToolStripMenuItem checkForUpdatesToolStripMenuItem;
+        private ToolStripMenuItem aboutTheProjectToolStripMenuItem;
         private Label NvLabel;
         private LinkLabel NvLink;
         private ToolStripSeparator toolStripSeparator4;
@@ -622,7 +622,7 @@ namespace PhotoOfTheDay
             Global.archiver.BringToFront();
         }
 
-        private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
+        private void aboutTheProjectToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // about project
             AboutPodChanger acp = new AboutPodChanger();
@@ -710,7 +710,7 @@ namespace PhotoOfTheDay
             this.toolStripSeparator4 = new ToolStripSeparator();
             this.userGuideToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripSeparator5 = new ToolStripSeparator();
-            this.checkForUpdatesToolStripMenuItem = new ToolStripMenuItem();
+            this.aboutTheProjectToolStripMenuItem = new ToolStripMenuItem();
             this.ConfigGroup = new GroupBox();
             this.NvLabel = new Label();
             this.NvLink = new LinkLabel();
@@ -998,7 +998,7 @@ namespace PhotoOfTheDay
             this.toolStripSeparator4,
             this.userGuideToolStripMenuItem,
             this.toolStripSeparator5,
-            this.checkForUpdatesToolStripMenuItem});
+            this.aboutTheProjectToolStripMenuItem});
             this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
             this.helpToolStripMenuItem.Size = new Size(44, 20);
             this.helpToolStripMenuItem.Text = "&Help";
@@ -1018,11 +1018,11 @@ namespace PhotoOfTheDay
             // toolStripSeparator5
             this.toolStripSeparator5.Name = "toolStripSeparator5";
             this.toolStripSeparator5.Size = new Size(201, 6);
-            // checkForUpdatesToolStripMenuItem
-            this.checkForUpdatesToolStripMenuItem.Name = "checkForUpdatesToolStripMenuItem";
-            this.checkForUpdatesToolStripMenuItem.Size = new Size(204, 22);
-            this.checkForUpdatesToolStripMenuItem.Text = "&About the Project";
-            this.checkForUpdatesToolStripMenuItem.Click += new EventHandler(this.checkForUpdatesToolStripMenuItem_Click);
+            // aboutTheProjectToolStripMenuItem
+            this.aboutTheProjectToolStripMenuItem.Name = "aboutTheProjectToolStripMenuItem";
+            this.aboutTheProjectToolStripMenuItem.Size = new Size(204, 22);
+            this.aboutTheProjectToolStripMenuItem.Text = "&About the Project";
+            this.aboutTheProjectToolStripMenuItem.Click += new EventHandler(this.aboutTheProjectToolStripMenuItem_Click);
             // ConfigGroup
             this.ConfigGroup.Controls.Add(this.SetLock);
             this.ConfigGroup.Controls.Add(this.SetArchive);
