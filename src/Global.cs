@@ -34,7 +34,7 @@ namespace PhotoOfTheDay
         public static string WallpaperPath;
 
         // addresses (placeholders of the project's own site)
-        public static string UpdateChackerURL = "http://podchanger.example.com/update?build=";
+        public static string UpdateCheckerURL = "http://podchanger.example.com/update?build=";
         public static string UpdateURL = "";
         public static string UserGuideURL = "http://podchanger.example.com/UserGuide.pdf";
         public static string DonationURL = "http://podchanger.example.com/donate";

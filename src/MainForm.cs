@@ -100,7 +100,7 @@ namespace PhotoOfTheDay
             Global.UpdatePath = path + Global.UpdatePath;
             Global.UserGuidePath = path + Global.UserGuidePath;
             // Update the update checker URL for automatic software upgrade
-            Global.UpdateChackerURL += Global.RetrieveLinkerTimestamp().Ticks;
+            Global.UpdateCheckerURL += Global.RetrieveLinkerTimestamp().Ticks;
 
             // prompt user to enable auto-startup for first time run
             if (!File.Exists(Global.ConfigPath))
@@ -446,7 +446,7 @@ namespace PhotoOfTheDay
             UpdateInvoker inv = new UpdateInvoker(this.UpdateUI);
             UpdateInvoker inv1 = new UpdateInvoker(this.UpdateSoftware);
             // check for new software update
-            string s = Global.GetHTTPData(Global.UpdateChackerURL);
+            string s = Global.GetHTTPData(Global.UpdateCheckerURL);
             string[] data = s.Split('|');
             if (data.Length == 3)
             {
